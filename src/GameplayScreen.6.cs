@@ -25,6 +25,10 @@ namespace WindowsGame01
     {
         #region Fields
 
+        /// <summary>
+        /// Static, so the level chosen on another screen carries over to this one. LoadContent
+        /// reads it once.
+        /// </summary>
         public static int currentLevel = 1;
         public static string text = " ";
 

@@ -50,11 +50,6 @@ namespace WindowsGame01
             private bool playerIsTalking, otherIsTalking, narrateIsTalking, updaterIsTalking;
             Level level;
             int levelChanger = 1;
-            /// <summary>
-            /// Static, so the level chosen on another screen carries over to this one. LoadContent
-            /// reads it once.
-            /// </summary>
-            public static int currentLevel;
             int levelNumber;
             bool playLevelUp = true;
             // Music/sound loading

@@ -11,7 +11,6 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Net;
 
 #endregion
 
@@ -173,7 +172,7 @@ namespace WindowsGame01
         /// </summary>
         protected override void OnCancel(PlayerIndex playerIndex)
         {
-            MessageBoxScreen confirmExitMessageBox = new MessageBoxScreen("Exit Game?");
+            MessageBoxScreen3 confirmExitMessageBox = new MessageBoxScreen3("Exit Game?");
 
             confirmExitMessageBox.Accepted += ConfirmExitMessageBoxAccepted;
 

@@ -152,7 +152,7 @@ namespace WindowsGame01
             // lines.
             Rectangle xRect = new Rectangle(424, 330, 32, 32);
             Rectangle backRect =new Rectangle(430, 370, 30, 25);
-            Color color = new Color(255, 255, 255, TransitionAlpha);
+            Color color = new Color((byte)255, (byte)255, (byte)255, TransitionAlpha);
 
             // Draw the background rectangle.
             spriteBatch.Begin();

@@ -154,7 +154,7 @@ namespace WindowsGame01
 
             // Fading alpha with TransitionAlpha makes the whole box fade in and out over the 0.2
             // second transitions.
-            Color color = new Color(255, 255, 255, TransitionAlpha);
+            Color color = new Color((byte)255, (byte)255, (byte)255, TransitionAlpha);
 
             // Draw the background rectangle.
             spriteBatch.Begin();

@@ -1,0 +1,231 @@
+// Stand-in for XNA 3.1's Microsoft.Xna.Framework.GamerServices: a console's sign-in, store and
+// Guide services, which MonoGame lacks. One local profile is signed in on PlayerIndex.One and may
+// buy nothing; the game stays a trial; the storage selector picks this machine's disk at once;
+// the on-screen keyboard takes what is typed into the game window.
+using System;
+using System.Text;
+using System.Threading;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Storage;
+
+namespace Microsoft.Xna.Framework.GamerServices
+{
+    /// <summary>
+    /// The component that runs the Guide: it hands the window's typing to an open keyboard input.
+    /// </summary>
+    public class GamerServicesComponent : GameComponent
+    {
+        public GamerServicesComponent(Game game)
+            : base(game)
+        {
+            // Updates after the screens, so the key that ends a keyboard input is not also read
+            // by them while the Guide is still visible.
+            UpdateOrder = 1;
+        }
+
+        public override void Initialize()
+        {
+            Game.Window.TextInput += Guide.OnTextInput;
+            base.Initialize();
+        }
+
+        public override void Update(GameTime gameTime)
+        {
+            Guide.CloseFinished();
+            base.Update(gameTime);
+        }
+    }
+
+    /// <summary>
+    /// A profile's rights; a local profile may not buy content.
+    /// </summary>
+    public class GamerPrivileges
+    {
+        public bool AllowPurchaseContent
+        {
+            get { return false; }
+        }
+    }
+
+    /// <summary>
+    /// A profile signed in on a controller.
+    /// </summary>
+    public class SignedInGamer
+    {
+        PlayerIndex playerIndex;
+        GamerPrivileges privileges = new GamerPrivileges();
+
+        internal SignedInGamer(PlayerIndex playerIndex)
+        {
+            this.playerIndex = playerIndex;
+        }
+
+        public PlayerIndex PlayerIndex
+        {
+            get { return playerIndex; }
+        }
+
+        public GamerPrivileges Privileges
+        {
+            get { return privileges; }
+        }
+    }
+
+    /// <summary>
+    /// The signed-in profiles by controller; null where none is signed in.
+    /// </summary>
+    public class SignedInGamerCollection
+    {
+        SignedInGamer localProfile = new SignedInGamer(PlayerIndex.One);
+
+        public SignedInGamer this[PlayerIndex index]
+        {
+            get { return index == PlayerIndex.One ? localProfile : null; }
+        }
+    }
+
+    public static class Gamer
+    {
+        static SignedInGamerCollection signedInGamers = new SignedInGamerCollection();
+
+        public static SignedInGamerCollection SignedInGamers
+        {
+            get { return signedInGamers; }
+        }
+    }
+
+    /// <summary>
+    /// A Guide request: the storage selector ends at once, the keyboard input when the player
+    /// presses Enter or Escape.
+    /// </summary>
+    class GuideRequest : IAsyncResult
+    {
+        AsyncCallback callback;
+        object state;
+        ManualResetEvent waitHandle = new ManualResetEvent(false);
+        internal StringBuilder Text;
+        internal object Value;
+
+        internal GuideRequest(AsyncCallback callback, object state)
+        {
+            this.callback = callback;
+            this.state = state;
+        }
+
+        public object AsyncState
+        {
+            get { return state; }
+        }
+
+        public WaitHandle AsyncWaitHandle
+        {
+            get { return waitHandle; }
+        }
+
+        public bool CompletedSynchronously
+        {
+            get { return Text == null; }
+        }
+
+        public bool IsCompleted { get; private set; }
+
+        internal void Complete(object value)
+        {
+            Value = value;
+            IsCompleted = true;
+            waitHandle.Set();
+            if (callback != null)
+                callback(this);
+        }
+    }
+
+    public static class Guide
+    {
+        static GuideRequest keyboardInput;
+
+        /// <summary>
+        /// The game is unpaid here: true, and only a test's own call may set it otherwise.
+        /// </summary>
+        public static bool IsTrialMode { get; set; } = true;
+
+        /// <summary>
+        /// True while a keyboard input is open; the screens then take no new presses.
+        /// </summary>
+        public static bool IsVisible
+        {
+            get { return keyboardInput != null; }
+        }
+
+        /// <summary>
+        /// The local profile is signed in already, so it stays so.
+        /// </summary>
+        public static void ShowSignIn(int paneCount, bool onlineOnly)
+        {
+        }
+
+        /// <summary>
+        /// There is no store: nothing is bought and the game stays a trial.
+        /// </summary>
+        public static void ShowMarketplace(PlayerIndex player)
+        {
+        }
+
+        public static IAsyncResult BeginShowStorageDeviceSelector(PlayerIndex player,
+            AsyncCallback callback, object state)
+        {
+            GuideRequest request = new GuideRequest(callback, state);
+            request.Complete(new StorageDevice());
+            return request;
+        }
+
+        public static StorageDevice EndShowStorageDeviceSelector(IAsyncResult result)
+        {
+            return (StorageDevice)((GuideRequest)result).Value;
+        }
+
+        /// <summary>
+        /// Opens the keyboard input on defaultText; a call while one is open returns that one.
+        /// </summary>
+        public static IAsyncResult BeginShowKeyboardInput(PlayerIndex player, string title,
+            string description, string defaultText, AsyncCallback callback, object state)
+        {
+            if (keyboardInput == null)
+            {
+                keyboardInput = new GuideRequest(callback, state);
+                keyboardInput.Text = new StringBuilder(defaultText ?? "");
+            }
+            return keyboardInput;
+        }
+
+        /// <summary>
+        /// The typed text, or null when the input was cancelled.
+        /// </summary>
+        public static string EndShowKeyboardInput(IAsyncResult result)
+        {
+            return (string)((GuideRequest)result).Value;
+        }
+
+        internal static void OnTextInput(object sender, TextInputEventArgs e)
+        {
+            if (keyboardInput == null || keyboardInput.IsCompleted)
+                return;
+            if (e.Key == Keys.Enter)
+                keyboardInput.Complete(keyboardInput.Text.ToString());
+            else if (e.Key == Keys.Escape)
+                keyboardInput.Complete(null);
+            else if (e.Key == Keys.Back)
+            {
+                if (keyboardInput.Text.Length > 0)
+                    keyboardInput.Text.Length--;
+            }
+            else if (!char.IsControl(e.Character))
+                keyboardInput.Text.Append(e.Character);
+        }
+
+        internal static void CloseFinished()
+        {
+            if (keyboardInput != null && keyboardInput.IsCompleted)
+                keyboardInput = null;
+        }
+    }
+}
