@@ -48,7 +48,7 @@ namespace WindowsGame01
             Components.Add(screenManager);
 
             // Activate the first screens.
-            screenManager.AddScreen(new IntroScreen(), null);
+            screenManager.AddScreen(new StartScreen(), null);
         }
 
         /// <summary>

@@ -86,7 +86,7 @@ namespace WindowsGame01
             GameplayScreen.removePopup = true;
             const string message = "Quit Game?";
 
-            MessageBoxScreen confirmQuitMessageBox = new MessageBoxScreen(message);
+            MessageBoxScreen3 confirmQuitMessageBox = new MessageBoxScreen3(message);
 
             confirmQuitMessageBox.Accepted += ConfirmQuitMessageBoxAccepted;
 
