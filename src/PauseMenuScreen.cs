@@ -103,6 +103,15 @@ namespace WindowsGame01
             LoadingScreen.Load(ScreenManager, false, null, new GameScreen[] { new StartScreen() });
         }
 
+        /// <summary>
+        /// "Resume", or B: the battle takes input again once the popup is cleared.
+        /// </summary>
+        protected override void OnCancel(PlayerIndex playerIndex)
+        {
+            GameplayScreen.removePopup = true;
+            base.OnCancel(playerIndex);
+        }
+
         void ControlsGameMenuEntrySelected(object sender, PlayerIndexEventArgs e)
         {
             togglecontrols = !togglecontrols;

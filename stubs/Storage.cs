@@ -1,6 +1,6 @@
 // Stand-in for XNA 3.1's Microsoft.Xna.Framework.Storage, a console's storage device service that
 // MonoGame lacks. The one device is this machine's disk: a container is a real folder,
-// SavedGames/<name> under the user's personal folder.
+// SavedGames/<name> under the user's home folder.
 using System;
 using System.IO;
 
@@ -24,8 +24,8 @@ namespace Microsoft.Xna.Framework.Storage
         /// </summary>
         public StorageContainer OpenContainer(string titleName)
         {
-            string personal = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-            return new StorageContainer(System.IO.Path.Combine(personal, "SavedGames", titleName));
+            string home = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
+            return new StorageContainer(System.IO.Path.Combine(home, "SavedGames", titleName));
         }
     }
 
