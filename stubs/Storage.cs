@@ -24,7 +24,8 @@ namespace Microsoft.Xna.Framework.Storage
         /// </summary>
         public StorageContainer OpenContainer(string titleName)
         {
-            string home = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
+            string home = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile,
+                                                    Environment.SpecialFolderOption.DoNotVerify);
             return new StorageContainer(System.IO.Path.Combine(home, "SavedGames", titleName));
         }
     }
