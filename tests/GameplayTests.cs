@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using Microsoft.Xna.Framework.Media;
 using Xunit;
 
@@ -18,6 +19,27 @@ namespace WindowsGame01.Tests
         static int LevelNumber(GameRun run)
         {
             return GameRun.Field<int>(run.Top, "levelNumber");
+        }
+
+        [Fact]
+        public void EveryLevelNamesAssetsTheContentHas()
+        {
+            string content = Path.Combine(AppContext.BaseDirectory, "Content");
+            for (int character = 0; character < 3; character++)
+            {
+                OptionsMenuScreen.currentCharacter = character;
+                for (int level = 1; level <= 21; level++)
+                {
+                    new Level(level);
+                    foreach (string asset in new[] { Level.background, Level.overlay, Level.song, Level.enemy,
+                        Level.firstTexture, Level.secondTexture, Level.thirdTexture, Level.fourthTexture,
+                        Level.fifthTexture, Level.sixthTexture, Level.seventhTexture })
+                    {
+                        Assert.True(File.Exists(Path.Combine(content, asset + ".xnb")),
+                                    "level " + level + " names " + asset);
+                    }
+                }
+            }
         }
 
         [Fact]
