@@ -184,7 +184,7 @@ namespace WindowsGame01.Tests
             Level.eCurrentHealth = 0;
             yield return (Func<bool>)(() => LevelNumber(run) == 21);
             Assert.Equal(1, GameplayScreen.currentLevel);
-            for (int i = 0; i < 12 && run.Top is GameplayScreen; i++)
+            for (int i = 0; i < 16 && run.Top is GameplayScreen; i++)
             {
                 run.Press(GameRun.A);
                 yield return 6;
