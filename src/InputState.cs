@@ -38,12 +38,15 @@ namespace WindowsGame01
         /// </summary>
         public void Update()
         {
+            // One keyboard serves every player.
+            KeyboardState keyboard = Keyboard.GetState();
+
             for (int i = 0; i < MaxInputs; i++)
             {
                 LastKeyboardStates[i] = CurrentKeyboardStates[i];
                 LastGamePadStates[i] = CurrentGamePadStates[i];
 
-                CurrentKeyboardStates[i] = Keyboard.GetState();
+                CurrentKeyboardStates[i] = keyboard;
                 CurrentGamePadStates[i] = GamePad.GetState((PlayerIndex)i);
 
                 if (Guide.IsVisible)

@@ -121,7 +121,7 @@ namespace WindowsGame01
 
         public override void Draw(GameTime gameTime)
         {
-            foreach (GameScreen screen in screens.ToArray())
+            foreach (GameScreen screen in screens)
             {
                 if (screen.ScreenState != ScreenState.Hidden)
                     screen.Draw(gameTime);
