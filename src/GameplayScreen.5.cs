@@ -102,7 +102,7 @@ namespace WindowsGame01
                 sb.End();
 
                 // Draw the texts and icons
-                sb.Begin();
+                sb.Begin(SpriteBlendMode.AlphaBlend);
                 // First Icon
                 sb.Draw(backTexture, firstRect, new Color((byte)255, (byte)255, (byte)255, (byte)255));
                 // Each icon is drawn in two layers: a fully opaque backing, then the ability image
@@ -917,7 +917,7 @@ namespace WindowsGame01
                 //Draw continue button
                 if (isDoneDrawing)
                 {
-                    sb.Begin();
+                    sb.Begin(SpriteBlendMode.AlphaBlend);
                     // The continue prompt appears only after the typing has finished. Its alpha
                     // comes from alphaFlasher, so the prompt pulses as that value changes.
                     sb.Draw(aTexture, aRectangle, new Color((byte)255, (byte)255, (byte)255, alphaFlasher));

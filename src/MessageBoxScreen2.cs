@@ -155,7 +155,7 @@ namespace WindowsGame01
             Color color = new Color((byte)255, (byte)255, (byte)255, TransitionAlpha);
 
             // Draw the background rectangle.
-            spriteBatch.Begin();
+            spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
             spriteBatch.Draw(gradientTexture, gradientRectangle, color);
             // Text is drawn before the icons so the icons appear on top of it.
             spriteBatch.DrawString(font, message, textPosition, color);

@@ -157,7 +157,7 @@ namespace WindowsGame01
             Color color = new Color((byte)255, (byte)255, (byte)255, TransitionAlpha);
 
             // Draw the background rectangle.
-            spriteBatch.Begin();
+            spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
             spriteBatch.Draw(gradientTexture, gradientRectangle, color);
             
             spriteBatch.Draw(startTexture, startRect, color);

@@ -173,7 +173,7 @@ namespace WindowsGame01
             titlePosition.Y -= (float)System.Math.Pow(TransitionPosition, 2) * titlePosition.Y;
 
             // Draw the title
-            ScreenManager.SpriteBatch.Begin();
+            ScreenManager.SpriteBatch.Begin(SpriteBlendMode.AlphaBlend);
             // Alpha follows TransitionAlpha so the title fades with the menu; the Pow offset above
             // moves it up toward y = 0 as TransitionPosition nears 1.
             ScreenManager.SpriteBatch.Draw(titleTexture, titlePosition, 
