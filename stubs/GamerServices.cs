@@ -1,26 +1,34 @@
 // Stand-in for XNA 3.1's Microsoft.Xna.Framework.GamerServices: a console's sign-in, store and
 // Guide services, which MonoGame lacks. One local profile is signed in on PlayerIndex.One and may
 // buy nothing; the game stays a trial; the storage selector picks this machine's disk at once;
-// the on-screen keyboard takes what is typed into the game window.
+// the on-screen keyboard takes what is typed into the game window and draws its field, with the
+// title, the description and the text as it stands, over the game.
 using System;
 using System.Text;
 using System.Threading;
+using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Storage;
 
 namespace Microsoft.Xna.Framework.GamerServices
 {
     /// <summary>
-    /// The component that runs the Guide: it hands the window's typing to an open keyboard input.
+    /// The component that runs the Guide: it hands the window's typing to an open keyboard input
+    /// and draws that input over the screens.
     /// </summary>
-    public class GamerServicesComponent : GameComponent
+    public class GamerServicesComponent : DrawableGameComponent
     {
+        SpriteBatch spriteBatch;
+        SpriteFont font;
+        Texture2D blankTexture;
+
         public GamerServicesComponent(Game game)
             : base(game)
         {
             // Updates after the screens, so the key that ends a keyboard input is not also read
-            // by them while the Guide is still visible.
+            // by them while the Guide is still visible; draws after them, so it is on top.
             UpdateOrder = 1;
+            DrawOrder = 1;
         }
 
         public override void Initialize()
@@ -29,10 +37,35 @@ namespace Microsoft.Xna.Framework.GamerServices
             base.Initialize();
         }
 
+        protected override void LoadContent()
+        {
+            spriteBatch = new SpriteBatch(GraphicsDevice);
+            font = Game.Content.Load<SpriteFont>("boldmenu");
+            blankTexture = new Texture2D(GraphicsDevice, 1, 1);
+            blankTexture.SetData(new Color[] { Color.White });
+        }
+
         public override void Update(GameTime gameTime)
         {
             Guide.CloseFinished();
             base.Update(gameTime);
+        }
+
+        /// <summary>
+        /// Draws an open keyboard input: a dark box with the title, the description and the text.
+        /// </summary>
+        public override void Draw(GameTime gameTime)
+        {
+            GuideRequest input = Guide.KeyboardInput;
+            if (input == null)
+                return;
+            spriteBatch.Begin();
+            spriteBatch.Draw(blankTexture, new Rectangle(240, 220, 800, 280), new Color(24, 24, 24));
+            spriteBatch.DrawString(font, input.Title ?? "", new Vector2(280, 250), Color.White);
+            spriteBatch.DrawString(font, input.Description ?? "", new Vector2(280, 320), Color.LightGray);
+            spriteBatch.Draw(blankTexture, new Rectangle(280, 400, 720, 60), Color.DimGray);
+            spriteBatch.DrawString(font, input.Text.ToString(), new Vector2(295, 410), Color.Yellow);
+            spriteBatch.End();
         }
     }
 
@@ -104,6 +137,8 @@ namespace Microsoft.Xna.Framework.GamerServices
         object state;
         ManualResetEvent waitHandle = new ManualResetEvent(false);
         internal StringBuilder Text;
+        internal string Title;
+        internal string Description;
         internal object Value;
 
         internal GuideRequest(AsyncCallback callback, object state)
@@ -156,6 +191,11 @@ namespace Microsoft.Xna.Framework.GamerServices
             get { return keyboardInput != null; }
         }
 
+        internal static GuideRequest KeyboardInput
+        {
+            get { return keyboardInput; }
+        }
+
         /// <summary>
         /// The local profile is signed in already, so it stays so.
         /// </summary>
@@ -193,6 +233,8 @@ namespace Microsoft.Xna.Framework.GamerServices
             {
                 keyboardInput = new GuideRequest(callback, state);
                 keyboardInput.Text = new StringBuilder(defaultText ?? "");
+                keyboardInput.Title = title;
+                keyboardInput.Description = description;
             }
             return keyboardInput;
         }
