@@ -114,9 +114,11 @@ namespace WindowsGame01
             Vector2 textPosition = new Vector2(500, 500);
             
             // With no blending the background is opaque, so a low fadeAlpha darkens it toward
-            // black instead of letting it show through.
+            // black instead of letting it show through. The text is blended over it.
             spriteBatch.Begin(SpriteBlendMode.None);
             spriteBatch.Draw(backgroundTexture, fullscreen, new Color(fadeAlpha, fadeAlpha, fadeAlpha));
+            spriteBatch.End();
+            spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
             spriteBatch.DrawString(font, text, textPosition, color, 0, textOrigin, scale, SpriteEffects.None, 0); 
             spriteBatch.End();
         }

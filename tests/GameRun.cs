@@ -8,6 +8,7 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Text;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -134,6 +135,23 @@ namespace WindowsGame01.Tests
         public static string[] Entries(GameScreen menu)
         {
             return Field<List<MenuEntry>>(menu, "menuEntries").Select(e => e.Text.Trim()).ToArray();
+        }
+
+        /// <summary>
+        /// Draws into a clear target of the given size and reads its pixels back, row by row.
+        /// </summary>
+        public Color[] Render(int width, int height, Action draw)
+        {
+            using (RenderTarget2D target = new RenderTarget2D(GraphicsDevice, width, height))
+            {
+                GraphicsDevice.SetRenderTarget(target);
+                GraphicsDevice.Clear(Color.Transparent);
+                draw();
+                GraphicsDevice.SetRenderTarget(null);
+                Color[] pixels = new Color[width * height];
+                target.GetData(pixels);
+                return pixels;
+            }
         }
 
         public GameScreen Top

@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using Xunit;
 
 namespace WindowsGame01.Tests
@@ -32,6 +35,30 @@ namespace WindowsGame01.Tests
             run.Press(button);
             yield return (Func<bool>)(() => run.Top is MainMenuScreen && run.Top.ScreenState == ScreenState.Active);
             Assert.True(run.Has<BackgroundScreen>());
+        }
+
+        [Fact]
+        public void TheTitlePromptReadsOverItsArt()
+        {
+            GameRun.Play(TitleArt);
+        }
+
+        static IEnumerable<object> TitleArt(GameRun run)
+        {
+            GameScreen title = run.Top;
+            yield return (Func<bool>)(() => title.ScreenState == ScreenState.Active);
+
+            // White text over white art stays light; a glyph's clear edges drawn opaque show dark.
+            Texture2D white = new Texture2D(run.GraphicsDevice, 1, 1);
+            white.SetData(new[] { Color.White });
+            typeof(StartScreen).GetField("backgroundTexture", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(title, white);
+            Color[] pixels = run.Render(1280, 720, () => title.Draw(new GameTime()));
+            for (int y = 440; y < 520; y++)
+            {
+                for (int x = 430; x < 880; x++)
+                    Assert.True(pixels[y * 1280 + x].R > 150, "dark at " + x + ", " + y);
+            }
         }
 
         [Fact]
