@@ -32,10 +32,9 @@ namespace WindowsGame01
 		}
 		public void Draw(SpriteBatch spriteBatch, Vector2 location)
 		{
-			// Width is divided by Rows and height by Columns, so frames come out square-cut only
-			// when Rows equals Columns; a 2x4 sheet gets frames sized by the other axis.
-			int width = Texture.Width / Rows;
-			int height = Texture.Height / Columns;
+			// Columns run across the sheet and rows down it.
+			int width = Texture.Width / Columns;
+			int height = Texture.Height / Rows;
 			// Frame index runs row by row: with 4 columns, frame 6 is row 1, column 2.
 			int row = (int)((float)currentFrame / (float)Columns);
 			int column = currentFrame % Columns;

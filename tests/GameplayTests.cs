@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Media;
 using Xunit;
 
@@ -125,6 +127,27 @@ namespace WindowsGame01.Tests
             yield return (Func<bool>)(() => LevelNumber(run) == 3);
             Assert.True(GameplayScreen.enemyDead || GameRun.Field<byte>(gameplay, "enemyalpha") == 255);
             Assert.Equal(3, GameplayScreen.currentLevel);
+        }
+
+        [Fact]
+        public void AnAnimationFrameIsCutByRowsAndColumns()
+        {
+            GameRun.Play(SpriteSheet);
+        }
+
+        static IEnumerable<object> SpriteSheet(GameRun run)
+        {
+            yield return 2;
+            // Two rows of one column: a 2x2 red frame over a 2x2 blue one.
+            Texture2D sheet = new Texture2D(run.GraphicsDevice, 2, 4);
+            sheet.SetData(new[] { Color.Red, Color.Red, Color.Red, Color.Red,
+                                  Color.Blue, Color.Blue, Color.Blue, Color.Blue });
+            AnimatedSprite sprite = new AnimatedSprite(sheet, 2, 1);
+            Color[] pixels = run.Render(4, 8, () => sprite.Draw(new SpriteBatch(run.GraphicsDevice), Vector2.Zero));
+
+            // Frame 0 at twice its size: red over the top 4x4, nothing under it.
+            Assert.Equal(Color.Red, pixels[3]);
+            Assert.Equal(Color.Transparent, pixels[5 * 4]);
         }
 
         [Fact]
