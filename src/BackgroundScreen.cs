@@ -182,9 +182,9 @@ namespace WindowsGame01
                     songstart = true;
                 }
 
-                // Held Y triggers BeginShowKeyboardInput on every update while pressed, not only
-                // on the press edge.
-                if ((gamePadState.Buttons.Y == ButtonState.Pressed))
+                // Held Y opens the keyboard input once; it is not asked for again while the Guide
+                // is visible.
+                if ((gamePadState.Buttons.Y == ButtonState.Pressed) && !Guide.IsVisible)
                 {
                     Guide.BeginShowKeyboardInput((PlayerIndex)ControllingPlayer, title, description, playerName, result =>
                     {

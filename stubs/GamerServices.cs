@@ -111,6 +111,14 @@ namespace Microsoft.Xna.Framework.GamerServices
     {
         SignedInGamer localProfile = new SignedInGamer(PlayerIndex.One);
 
+        /// <summary>
+        /// How many profiles are signed in: the local one.
+        /// </summary>
+        public int Count
+        {
+            get { return 1; }
+        }
+
         public SignedInGamer this[PlayerIndex index]
         {
             get { return index == PlayerIndex.One ? localProfile : null; }
@@ -224,18 +232,17 @@ namespace Microsoft.Xna.Framework.GamerServices
         }
 
         /// <summary>
-        /// Opens the keyboard input on defaultText; a call while one is open returns that one.
+        /// Opens the keyboard input on defaultText; a call while the Guide is visible throws.
         /// </summary>
         public static IAsyncResult BeginShowKeyboardInput(PlayerIndex player, string title,
             string description, string defaultText, AsyncCallback callback, object state)
         {
-            if (keyboardInput == null)
-            {
-                keyboardInput = new GuideRequest(callback, state);
-                keyboardInput.Text = new StringBuilder(defaultText ?? "");
-                keyboardInput.Title = title;
-                keyboardInput.Description = description;
-            }
+            if (keyboardInput != null)
+                throw new InvalidOperationException("The Guide is already visible.");
+            keyboardInput = new GuideRequest(callback, state);
+            keyboardInput.Text = new StringBuilder(defaultText ?? "");
+            keyboardInput.Title = title;
+            keyboardInput.Description = description;
             return keyboardInput;
         }
 
