@@ -26,7 +26,7 @@ namespace WindowsGame01
         public MainMenuScreen() : base("")
         {
             // Prompts for sign-in on one pane, showing all profiles, before the menu is built.
-            if (Gamer.SignedInGamers == null)
+            if (Gamer.SignedInGamers.Count == 0)
             {
                 Guide.ShowSignIn(1, false);
             }
