@@ -169,8 +169,7 @@ namespace WindowsGame01
                 overstart = true;
                 // The level music is stopped before the game-over cue so the two do not overlap.
                 MediaPlayer.Stop();
-                // The game-over sound is played at its default volume, not at effectsVolume.
-                gameover.Play();
+                gameover.Play(effectsVolume, 0.0f, 0.0f);
             }
 
 

@@ -34,9 +34,9 @@ namespace WindowsGame01
                 procTimerStart = false;
                 enemyCountered = true;
                 procTimer = 0;
-                if (Level.actualEnemyDamage > 1) //If enemyDamage is greater than 1
+                if (Level.actualEnemyProcDamage > 1) //If enemyProcDamage is greater than 1
                     swordlight.Play(effectsVolume, 0.0f, 0.0f); //Play sound swordslash
-                if (Level.actualEnemyDamage == 0) //If enemyDamage is 0
+                if (Level.actualEnemyProcDamage == 0) //If enemyProcDamage is 0
                     miss.Play(effectsVolume, 0.0f, 0.0f); //Play sound miss
             }
         }
