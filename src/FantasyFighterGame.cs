@@ -154,20 +154,27 @@ namespace WindowsGame01
                     return;
                 }
 
-                FileStream stream = File.Open(filename, FileMode.OpenOrCreate, FileAccess.Read);
-                BinaryReader reader = new BinaryReader(stream);
+                using (FileStream stream = File.Open(filename, FileMode.OpenOrCreate, FileAccess.Read))
+                {
+                    BinaryReader reader = new BinaryReader(stream);
 
-                OptionsMenuScreen.currentCharacter = reader.ReadInt32();
-                GameplayScreen.currentLevel = reader.ReadInt32();
-                BackgroundScreen.playerName = reader.ReadString();
-                GameplayScreen.text = reader.ReadString();
-                Options2MenuScreen.currentMusic = reader.ReadInt32();
-                Options2MenuScreen.currentEffects = reader.ReadInt32();
-                Options2MenuScreen.currentVibrate = reader.ReadInt32();
-                GameplayScreen.playerLearnedThree = reader.ReadBoolean();
-                GameplayScreen.playerLearnedFour = reader.ReadBoolean();
-
-                stream.Close();
+                    // A file that ends early keeps the fields read so far and the rest as they are.
+                    try
+                    {
+                        OptionsMenuScreen.currentCharacter = reader.ReadInt32();
+                        GameplayScreen.currentLevel = reader.ReadInt32();
+                        BackgroundScreen.playerName = reader.ReadString();
+                        GameplayScreen.text = reader.ReadString();
+                        Options2MenuScreen.currentMusic = reader.ReadInt32();
+                        Options2MenuScreen.currentEffects = reader.ReadInt32();
+                        Options2MenuScreen.currentVibrate = reader.ReadInt32();
+                        GameplayScreen.playerLearnedThree = reader.ReadBoolean();
+                        GameplayScreen.playerLearnedFour = reader.ReadBoolean();
+                    }
+                    catch (EndOfStreamException)
+                    {
+                    }
+                }
             }
         }
         /// <summary>
