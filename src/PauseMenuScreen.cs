@@ -146,6 +146,21 @@ namespace WindowsGame01
             // Darken down any other screens that were drawn beneath the popup.
             ScreenManager.FadeBackBufferToBlack(TransitionAlpha * 2 / 3);
              
+            // The texture follows the character before the overlay is drawn. Content.Load caches,
+            // so repeated calls return the same asset; values other than 0, 1 or 2 keep the
+            // previous texture.
+            if (OptionsMenuScreen.currentCharacter == 0)
+            {
+                controlsTexture = ScreenManager.Game.Content.Load<Texture2D>("MenuSprites/kcontrols");
+            }
+            if (OptionsMenuScreen.currentCharacter == 1)
+            {
+                controlsTexture = ScreenManager.Game.Content.Load<Texture2D>("MenuSprites/mcontrols");
+            }
+            if (OptionsMenuScreen.currentCharacter == 2)
+            {
+                controlsTexture = ScreenManager.Game.Content.Load<Texture2D>("MenuSprites/acontrols");
+            }
 
             // If controls is toggled on, shows the controls on pause screen
             if (togglecontrols == true)
@@ -180,21 +195,6 @@ namespace WindowsGame01
             new Color(titleColor.R, titleColor.G, titleColor.B, TransitionAlpha));
 
             Rectangle yRect = new Rectangle(525, 600, 32, 32);
-            // The texture is picked here during Draw, after the overlay was already drawn, so a
-            // character change shows from the next frame. Content.Load caches, so repeated calls
-            // return the same asset; values other than 0, 1 or 2 keep the previous texture.
-            if (OptionsMenuScreen.currentCharacter == 0)
-            {
-                controlsTexture = ScreenManager.Game.Content.Load<Texture2D>("MenuSprites/kcontrols");
-            }
-            if (OptionsMenuScreen.currentCharacter == 1)
-            {
-                controlsTexture = ScreenManager.Game.Content.Load<Texture2D>("MenuSprites/mcontrols");
-            }
-            if (OptionsMenuScreen.currentCharacter == 2)
-            {
-                controlsTexture = ScreenManager.Game.Content.Load<Texture2D>("MenuSprites/acontrols");
-            }
 
             ScreenManager.SpriteBatch.End();
 
