@@ -36,7 +36,7 @@ namespace WindowsGame01
 			int width = Texture.Width / Columns;
 			int height = Texture.Height / Rows;
 			// Frame index runs row by row: with 4 columns, frame 6 is row 1, column 2.
-			int row = (int)((float)currentFrame / (float)Columns);
+			int row = currentFrame / Columns;
 			int column = currentFrame % Columns;
 			
 			Rectangle sourceRectangle = new Rectangle(width * column, height * row, width, height);

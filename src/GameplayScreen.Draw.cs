@@ -223,7 +223,7 @@ namespace WindowsGame01
                     // the timer at 30 of 120 gets 300 × 0.25 = 75 px of yellow. The double cast
                     // keeps integer division from rounding the ratio to 0.
                     sb.Draw(eHealthBar,
-                    new Rectangle(100, 140, (int)(eHealthBar.Width * ((double)Level.eCurrentTimer / (double)Level.eMaxTimer)), 42),
+                    new Rectangle(100, 140, (int)(eHealthBar.Width * ((double)Level.eCurrentTimer / Level.eMaxTimer)), 42),
                     new Rectangle(0, 42, eHealthBar.Width, 1),
                     Color.Yellow);
 
@@ -247,7 +247,7 @@ namespace WindowsGame01
                     // Example: a 300 px bar at 45 of 100 health fills 300 × 0.45 = 135 px. The int
                     // cast truncates, so any health below 100% never reaches the full width.
                     sb.Draw(eHealthBar,
-                    new Rectangle(800, 60, (int)(eHealthBar.Width * ((double)Level.eCurrentHealth / (double)Level.eMaxHealth)), 42),
+                    new Rectangle(800, 60, (int)(eHealthBar.Width * ((double)Level.eCurrentHealth / Level.eMaxHealth)), 42),
                     new Rectangle(0, 42, eHealthBar.Width, 1),
                     Color.Red);
 
@@ -267,7 +267,7 @@ namespace WindowsGame01
                   Color.Black);
 
                     sb.Draw(eBar2,
-                    new Rectangle(800, 60, (int)(eBar2.Width * ((double)Level.eCurrentHealth / (double)Level.eMaxHealth)), 21),
+                    new Rectangle(800, 60, (int)(eBar2.Width * ((double)Level.eCurrentHealth / Level.eMaxHealth)), 21),
                     new Rectangle(0, 21, eHealthBar.Width, 1),
                     Color.Red);
 
@@ -285,7 +285,7 @@ namespace WindowsGame01
                     // The mana bar sits 21 px below the health bar (y 81 against y 60), so
                     // together they fill the 42 px slot of a single bar.
                     sb.Draw(eBar2,
-                    new Rectangle(800, 81, (int)(eBar2.Width * ((double)Level.eCurrentMana / (double)Level.eMaxMana)), 21),
+                    new Rectangle(800, 81, (int)(eBar2.Width * ((double)Level.eCurrentMana / Level.eMaxMana)), 21),
                     new Rectangle(0, 21, eBar2.Width, 1),
                     Color.Blue);
 
@@ -306,7 +306,7 @@ namespace WindowsGame01
                     Color.Black);
 
                     sb.Draw(pHealthBar,
-                    new Rectangle(395, 635, (int)(pHealthBar.Width * ((double)Level.pCurrentHealth / (double)Level.pMaxHealth)), 42),
+                    new Rectangle(395, 635, (int)(pHealthBar.Width * ((double)Level.pCurrentHealth / Level.pMaxHealth)), 42),
                     new Rectangle(0, 42, pHealthBar.Width, 1),
                     Color.Red);
 
@@ -325,7 +325,7 @@ namespace WindowsGame01
                    Color.Black);
 
                     sb.Draw(pBar2,
-                    new Rectangle(395, 635, (int)(pBar2.Width * ((double)Level.pCurrentHealth / (double)Level.pMaxHealth)), 21),
+                    new Rectangle(395, 635, (int)(pBar2.Width * ((double)Level.pCurrentHealth / Level.pMaxHealth)), 21),
                     new Rectangle(0, 21, pHealthBar.Width, 1),
                     Color.Red);
 
@@ -343,7 +343,7 @@ namespace WindowsGame01
                     // The player mana bar starts at y 656, which is 635 + 21, directly under the
                     // health bar.
                     sb.Draw(pBar2,
-                    new Rectangle(395, 656, (int)(pBar2.Width * ((double)Level.pCurrentMana / (double)Level.pMaxMana)), 21),
+                    new Rectangle(395, 656, (int)(pBar2.Width * ((double)Level.pCurrentMana / Level.pMaxMana)), 21),
                     new Rectangle(0, 21, pHealthBar.Width, 1),
                     Color.Blue);
 
@@ -702,7 +702,7 @@ namespace WindowsGame01
                     // only greater than 0.
                     sb.Begin(SpriteBlendMode.AlphaBlend);
                     sb.DrawString(statsfont, ((int)Level.threeCool).ToString(),
-                new Vector2((float)335, (float)firstX + 70), Color.Orange);
+                new Vector2(335, firstX + 70), Color.Orange);
                     sb.End();
                 }
 
@@ -712,7 +712,7 @@ namespace WindowsGame01
                 {
                     sb.Begin(SpriteBlendMode.AlphaBlend);
                     sb.DrawString(statsfont, "-",
-                new Vector2((float)335, (float)firstX + 100), Color.Orange);
+                new Vector2(335, firstX + 100), Color.Orange);
                     sb.End();
                 }
 
@@ -720,14 +720,14 @@ namespace WindowsGame01
                 {
                     sb.Begin(SpriteBlendMode.AlphaBlend);
                     sb.DrawString(statsfont, ((int)Level.xCool).ToString(),
-                new Vector2((float)playerDrawCool.X, (float)playerDrawCool.Y), Color.Orange);
+                playerDrawCool, Color.Orange);
                     sb.End();
                 }
                 if (Level.yCool > 0)
                 {
                     sb.Begin(SpriteBlendMode.AlphaBlend);
                     sb.DrawString(statsfont, ((int)Level.yCool).ToString(),
-                new Vector2((float)playerDrawCool.X + 40, (float)(playerDrawCool.Y - 45)), Color.Orange);
+                new Vector2(playerDrawCool.X + 40, playerDrawCool.Y - 45), Color.Orange);
                     sb.End();
                 }
 
@@ -736,7 +736,7 @@ namespace WindowsGame01
                 {
                     sb.Begin(SpriteBlendMode.AlphaBlend);
                     sb.DrawString(statsfont, ((int)Level.bCool).ToString(),
-                new Vector2((float)playerDrawCool.X + 80, (float)playerDrawCool.Y), Color.Orange);
+                new Vector2(playerDrawCool.X + 80, playerDrawCool.Y), Color.Orange);
                     sb.End();
                 }
 
@@ -744,7 +744,7 @@ namespace WindowsGame01
                 sb.Begin(SpriteBlendMode.AlphaBlend);
                 // The potion count is always drawn in battle, including when it is zero.
                 sb.DrawString(statsfont, Level.potionCount.ToString(),
-                new Vector2((float)playerDrawStats.X + 340, (float)(playerDrawStats.Y + 70)), Color.White);
+                new Vector2(playerDrawStats.X + 340, playerDrawStats.Y + 70), Color.White);
                 sb.End();
 
                 //Draw damage floaters

@@ -179,7 +179,7 @@ namespace WindowsGame01
             // Centered horizontally and 13% down; at 720 pixels high the title's top sits at about
             // y = 93.6 before the transition offset.
             Vector2 titlePosition = new Vector2((viewportSize.X - titleTexture.Width) / 2,
-                                                (float)viewportSize.Y * 0.13f);
+                                                viewportSize.Y * 0.13f);
             
             // The title text fades in along with the rest of the menu.
             Color titleColor = Color.White;
