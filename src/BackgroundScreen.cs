@@ -261,14 +261,7 @@ namespace WindowsGame01
 
             // Requires a ControllingPlayer; a null value throws here.
             int playerIndex = (int)ControllingPlayer.Value;
-
-            
-            KeyboardState keyboardState = input.CurrentKeyboardStates[playerIndex];
             GamePadState gamePadState = input.CurrentGamePadStates[playerIndex];
-
-           
-            GamePadState lastGamePadState = input.LastGamePadStates[playerIndex];
-
 
             // A controller that was connected and no longer is opens the pause menu, the same as
             // the pause input.
@@ -301,7 +294,7 @@ namespace WindowsGame01
             spriteBatch.End();
 
             spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
-            spriteBatch.DrawString(actionFont, "Character Name: " + playerName, new Vector2(newName.X, newName.Y), new Color(fade, fade, fade));
+            spriteBatch.DrawString(actionFont, "Character Name: " + playerName, newName, new Color(fade, fade, fade));
             spriteBatch.End();
 
             spriteBatch.Begin(SpriteBlendMode.AlphaBlend);

@@ -381,7 +381,7 @@ namespace WindowsGame01
                     // with the bars.
                     sb.DrawString(barfont, BackgroundScreen.playerName + ": " + Level.pCurrentHealth.ToString() + "/" +
                         Level.pMaxHealth,
-                        new Vector2(pHealthDrawPoints.X, pHealthDrawPoints.Y), Color.White);
+                        pHealthDrawPoints, Color.White);
                     sb.End();
 
                     sb.Begin(SpriteBlendMode.AlphaBlend);
@@ -424,7 +424,7 @@ namespace WindowsGame01
                 {
                     sb.Begin(SpriteBlendMode.AlphaBlend);
                     sb.DrawString(statsfont, "Strength: " + Level.enemyStrength.ToString(),
-                    new Vector2(enemyDrawStats.X, enemyDrawStats.Y), estat1Color);
+                    enemyDrawStats, estat1Color);
                     sb.End();
 
                     sb.Begin(SpriteBlendMode.AlphaBlend);
@@ -441,7 +441,7 @@ namespace WindowsGame01
                 {
                     sb.Begin(SpriteBlendMode.AlphaBlend);
                     sb.DrawString(statsfont, "Spell: " + Level.enemySpell.ToString(),
-                    new Vector2(enemyDrawStats.X, enemyDrawStats.Y), estat1Color);
+                    enemyDrawStats, estat1Color);
                     sb.End();
 
                     sb.Begin(SpriteBlendMode.AlphaBlend);
@@ -458,7 +458,7 @@ namespace WindowsGame01
                 {
                     sb.Begin(SpriteBlendMode.AlphaBlend);
                     sb.DrawString(statsfont, "Strength: " + Level.enemyStrength.ToString(),
-                    new Vector2(enemyDrawStats.X, enemyDrawStats.Y), estat1Color);
+                    enemyDrawStats, estat1Color);
                     sb.End();
 
                     sb.Begin(SpriteBlendMode.AlphaBlend);
@@ -475,7 +475,7 @@ namespace WindowsGame01
                 {
                     sb.Begin(SpriteBlendMode.AlphaBlend);
                     sb.DrawString(statsfont, "Strength: " + Level.enemyStrength.ToString(),
-                    new Vector2(enemyDrawStats.X, enemyDrawStats.Y), estat1Color);
+                    enemyDrawStats, estat1Color);
                     sb.End();
 
                     sb.Begin(SpriteBlendMode.AlphaBlend);
@@ -492,7 +492,7 @@ namespace WindowsGame01
                 {
                     sb.Begin(SpriteBlendMode.AlphaBlend);
                     sb.DrawString(statsfont, "Spell: " + Level.enemySpell.ToString(),
-                    new Vector2(enemyDrawStats.X, enemyDrawStats.Y), estat1Color);
+                    enemyDrawStats, estat1Color);
                     sb.End();
 
                     sb.Begin(SpriteBlendMode.AlphaBlend);
@@ -509,7 +509,7 @@ namespace WindowsGame01
                 {
                     sb.Begin(SpriteBlendMode.AlphaBlend);
                     sb.DrawString(statsfont, "Strength: " + Level.enemyStrength.ToString(),
-                    new Vector2(enemyDrawStats.X, enemyDrawStats.Y), estat1Color);
+                    enemyDrawStats, estat1Color);
                     sb.End();
 
                     sb.Begin(SpriteBlendMode.AlphaBlend);
@@ -526,7 +526,7 @@ namespace WindowsGame01
                 {
                     sb.Begin(SpriteBlendMode.AlphaBlend);
                     sb.DrawString(statsfont, "Spell: " + Level.enemySpell.ToString(),
-                    new Vector2(enemyDrawStats.X, enemyDrawStats.Y), estat1Color);
+                    enemyDrawStats, estat1Color);
                     sb.End();
 
                     sb.Begin(SpriteBlendMode.AlphaBlend);
@@ -543,7 +543,7 @@ namespace WindowsGame01
                 {
                     sb.Begin(SpriteBlendMode.AlphaBlend);
                     sb.DrawString(statsfont, "Spell: " + Level.enemySpell.ToString(),
-                    new Vector2(enemyDrawStats.X, enemyDrawStats.Y), estat1Color);
+                    enemyDrawStats, estat1Color);
                     sb.End();
 
                     sb.Begin(SpriteBlendMode.AlphaBlend);
@@ -560,7 +560,7 @@ namespace WindowsGame01
                 {
                     sb.Begin(SpriteBlendMode.AlphaBlend);
                     sb.DrawString(statsfont, "Strength: " + Level.enemyStrength.ToString(),
-                    new Vector2(enemyDrawStats.X, enemyDrawStats.Y), estat1Color);
+                    enemyDrawStats, estat1Color);
                     sb.End();
 
                     sb.Begin(SpriteBlendMode.AlphaBlend);
@@ -577,7 +577,7 @@ namespace WindowsGame01
                 {
                     sb.Begin(SpriteBlendMode.AlphaBlend);
                     sb.DrawString(statsfont, "Spell: " + Level.enemySpell.ToString(),
-                    new Vector2(enemyDrawStats.X, enemyDrawStats.Y), estat1Color);
+                    enemyDrawStats, estat1Color);
                     sb.End();
 
                     sb.Begin(SpriteBlendMode.AlphaBlend);
@@ -598,7 +598,7 @@ namespace WindowsGame01
                     // later rows appear only once the matching ability is learned.
                     sb.Begin(SpriteBlendMode.AlphaBlend);
                     sb.DrawString(statsfont, "Strength: " + Level.playerStrength.ToString(),
-                    new Vector2(playerDrawStats.X, playerDrawStats.Y), pstat1Color);
+                    playerDrawStats, pstat1Color);
                     sb.End();
 
                     if (playerLearnedThree)
@@ -621,7 +621,7 @@ namespace WindowsGame01
                 {
                     sb.Begin(SpriteBlendMode.AlphaBlend);
                     sb.DrawString(statsfont, "Strength: " + Level.playerStrength.ToString(),
-                    new Vector2(playerDrawStats.X, playerDrawStats.Y), pstat1Color);
+                    playerDrawStats, pstat1Color);
                     sb.End();
 
                     if (playerLearnedThree)
@@ -645,7 +645,7 @@ namespace WindowsGame01
                 {
                     sb.Begin(SpriteBlendMode.AlphaBlend);
                     sb.DrawString(statsfont, "Strength: " + Level.playerStrength.ToString(),
-                    new Vector2(playerDrawStats.X, playerDrawStats.Y), pstat1Color);
+                    playerDrawStats, pstat1Color);
                     sb.End();
 
                     if (playerLearnedThree)
@@ -682,7 +682,7 @@ namespace WindowsGame01
                     // are set they overlap.
                     sb.Begin(SpriteBlendMode.AlphaBlend);
                     sb.DrawString(outlineFont, enemyStart01,
-                    new Vector2(enemyDrawSpecial.X, enemyDrawSpecial.Y), Color.White);
+                    enemyDrawSpecial, Color.White);
                     sb.End();
                 }
 
@@ -690,7 +690,7 @@ namespace WindowsGame01
                 {
                     sb.Begin(SpriteBlendMode.AlphaBlend);
                     sb.DrawString(outlineFont, playerInterupt01,
-                    new Vector2(enemyDrawSpecial.X, enemyDrawSpecial.Y), Color.White);
+                    enemyDrawSpecial, Color.White);
                     sb.End();
                 }
 
@@ -890,7 +890,7 @@ namespace WindowsGame01
                 // The story text, portrait, name and prompt are drawn last so they sit above the
                 // background and overlay drawn earlier. typedText holds only the characters typed
                 // so far.
-                sb.DrawString(spriteFont, typedText, new Vector2(drawText.X, drawText.Y), dialogColor);
+                sb.DrawString(spriteFont, typedText, drawText, dialogColor);
                 sb.End();
 
                 // Draw the portrait
@@ -904,13 +904,13 @@ namespace WindowsGame01
                     // The player and other-speaker names have separate positions, and both are
                     // drawn if both flags are set.
                     sb.Begin(SpriteBlendMode.AlphaBlend);
-                    sb.DrawString(spriteFont, BackgroundScreen.playerName, new Vector2(drawName.X, drawName.Y), Color.White);
+                    sb.DrawString(spriteFont, BackgroundScreen.playerName, drawName, Color.White);
                     sb.End();
                 }
                 if (otherIsTalking)
                 {
                     sb.Begin(SpriteBlendMode.AlphaBlend);
-                    sb.DrawString(spriteFont, otherName, new Vector2(drawOther.X, drawOther.Y), Color.White);
+                    sb.DrawString(spriteFont, otherName, drawOther, Color.White);
                     sb.End();
                 }
 

@@ -27,9 +27,8 @@ namespace WindowsGame01
             // Look up inputs for the active player profile.
             int playerIndex = (int)ControllingPlayer.Value;
 
-            // All three states are indexed by the controlling player. ControllingPlayer.Value
+            // Both states are indexed by the controlling player. ControllingPlayer.Value
             // throws if the screen was added without a controlling player.
-            KeyboardState keyboardState = input.CurrentKeyboardStates[playerIndex];
             GamePadState gamePadState = input.CurrentGamePadStates[playerIndex];
             GamePadState lastGamePadState = input.LastGamePadStates[playerIndex];
 

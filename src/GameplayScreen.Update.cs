@@ -4311,7 +4311,7 @@ namespace WindowsGame01
                     // The clamp runs only during a living fight. Heals and soul steal can exceed
                     // max, and drains can go negative, until this point.
                     Level.eCurrentHealth = (int)MathHelper.Clamp(Level.eCurrentHealth, 0, Level.eMaxHealth);
-                    Level.eCurrentMana = (int)MathHelper.Clamp(Level.eCurrentMana, 0, Level.eMaxMana); ;
+                    Level.eCurrentMana = (int)MathHelper.Clamp(Level.eCurrentMana, 0, Level.eMaxMana);
 
                     // The special arms once the enemy drops below the threshold rolled at level
                     // load. stopEnemySpecial keeps it to one use per fight.

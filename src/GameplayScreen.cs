@@ -500,9 +500,7 @@ namespace WindowsGame01
             sixthRect = new Rectangle(1080, 580, 50, 50);
             seventhRect = new Rectangle(1120, 625, 50, 50);
             // Load Cool Animation
-            Texture2D myTexture = Content.Load<Texture2D>("GameSprites/anim6");
-            // Passes 8 and 8 to AnimatedSprite along with the anim6 sheet.
-            animatedSprite = new AnimatedSprite(myTexture, 8, 8);
+            animatedSprite = new AnimatedSprite(Content.Load<Texture2D>("GameSprites/anim6"), 8, 8);
                 
             // Delay for a while, giving a chance to admire the loading screen.
             System.Threading.Thread.Sleep(1500);

@@ -194,8 +194,6 @@ namespace WindowsGame01
             ScreenManager.SpriteBatch.Draw(titleTexture, titlePosition, 
             new Color(titleColor.R, titleColor.G, titleColor.B, TransitionAlpha));
 
-            Rectangle yRect = new Rectangle(525, 600, 32, 32);
-
             ScreenManager.SpriteBatch.End();
 
             // Draw the menu entries.
