@@ -104,20 +104,20 @@ namespace WindowsGame01
                 // Draw the texts and icons
                 sb.Begin(SpriteBlendMode.AlphaBlend);
                 // First Icon
-                sb.Draw(backTexture, firstRect, new Color((byte)255, (byte)255, (byte)255, (byte)255));
+                sb.Draw(backTexture, firstRect, Color.White);
                 // Each icon is drawn in two layers: a fully opaque backing, then the ability image
                 // at its own alpha. A lowered alpha lets the backing show through, which dims the
                 // icon.
                 sb.Draw(firstTexture, firstRect, new Color((byte)255, (byte)255, (byte)255, alpha01));
 
                 // Second Icon
-                sb.Draw(backTexture, secondRect, new Color((byte)255, (byte)255, (byte)255, (byte)255));
+                sb.Draw(backTexture, secondRect, Color.White);
                 sb.Draw(secondTexture, secondRect, new Color((byte)255, (byte)255, (byte)255, alpha01));
 
                 // Third Icon
                 if (playerLearnedThree)
                 {
-                    sb.Draw(backTexture, thirdRect, new Color((byte)255, (byte)255, (byte)255, (byte)255));
+                    sb.Draw(backTexture, thirdRect, Color.White);
                     // The third and fourth icons use their own alpha values, while the first two
                     // share alpha01.
                     sb.Draw(thirdTexture, thirdRect, new Color((byte)255, (byte)255, (byte)255, alpha03));
@@ -126,12 +126,12 @@ namespace WindowsGame01
                 // Fourth Icon
                 if (playerLearnedFour)
                 {
-                    sb.Draw(backTexture, fourthRect, new Color((byte)255, (byte)255, (byte)255, (byte)255));
+                    sb.Draw(backTexture, fourthRect, Color.White);
                     sb.Draw(fourthTexture, fourthRect, new Color((byte)255, (byte)255, (byte)255, alpha04));
                 }
 
                 // Fifth icon
-                sb.Draw(blackTexture, fifthRect, new Color((byte)255, (byte)255, (byte)255, (byte)255));
+                sb.Draw(blackTexture, fifthRect, Color.White);
                 // The fifth to seventh icons sit on a black backing and get a tinted holder frame
                 // drawn last, so the frame stays on top of the image.
                 sb.Draw(fifthTexture, fifthRect, new Color((byte)255, (byte)255, (byte)255, alpha05));
@@ -139,16 +139,16 @@ namespace WindowsGame01
                 sb.Draw(holderTexture, fifthRect, new Color((byte)0, (byte)78, (byte)255, (byte)255));
 
                 // Sixth Icon
-                sb.Draw(blackTexture, sixthRect, new Color((byte)255, (byte)255, (byte)255, (byte)255));
+                sb.Draw(blackTexture, sixthRect, Color.White);
                 sb.Draw(sixthTexture, sixthRect, new Color((byte)255, (byte)255, (byte)255, alpha06));
                 // Sixth holder tint is yellow (255, 255, 0).
-                sb.Draw(holderTexture, sixthRect, new Color((byte)255, (byte)255, (byte)0, (byte)255));
+                sb.Draw(holderTexture, sixthRect, Color.Yellow);
 
                 // Seventh Icon
-                sb.Draw(blackTexture, seventhRect, new Color((byte)255, (byte)255, (byte)255, (byte)255));
+                sb.Draw(blackTexture, seventhRect, Color.White);
                 sb.Draw(seventhTexture, seventhRect, new Color((byte)255, (byte)255, (byte)255, alpha07));
                 // Seventh holder tint is red (255, 0, 0).
-                sb.Draw(holderTexture, seventhRect, new Color((byte)255, (byte)0, (byte)0, (byte)255));
+                sb.Draw(holderTexture, seventhRect, Color.Red);
                 sb.End();
 
                 sb.Begin();

@@ -2743,7 +2743,7 @@ namespace WindowsGame01
                     stopEnemySpecial = false;
                     enemySpecialTimer = 0f;
                     // Resets the enemy tint that the hit animations turn red.
-                    Level.enemyColor = new Color(255, 255, 255);
+                    Level.enemyColor = Color.White;
                     playerCanHit = true;
                     playerCanBuffX = true;
                     playerCanBuffY = true;
@@ -2829,7 +2829,7 @@ namespace WindowsGame01
                     woundedEnemy = 0;
                     stopEnemySpecial = false;
                     enemySpecialTimer = 0f;
-                    Level.enemyColor = new Color(255, 255, 255);
+                    Level.enemyColor = Color.White;
                     playerCanHit = true;
                     playerCanBuffX = true;
                     playerCanBuffY = true;
@@ -2899,7 +2899,7 @@ namespace WindowsGame01
                     woundedEnemy = 0;
                     stopEnemySpecial = false;
                     enemySpecialTimer = 0f;
-                    Level.enemyColor = new Color(255, 255, 255);
+                    Level.enemyColor = Color.White;
                     playerCanHit = true;
                     playerCanBuffX = true;
                     playerCanBuffY = true;
@@ -2971,7 +2971,7 @@ namespace WindowsGame01
                     woundedEnemy = 0;
                     stopEnemySpecial = false;
                     enemySpecialTimer = 0f;
-                    Level.enemyColor = new Color(255, 255, 255);
+                    Level.enemyColor = Color.White;
                     playerCanHit = true;
                     playerCanBuffX = true;
                     playerCanBuffY = true;
@@ -3041,7 +3041,7 @@ namespace WindowsGame01
                     woundedEnemy = 0;
                     stopEnemySpecial = false;
                     enemySpecialTimer = 0f;
-                    Level.enemyColor = new Color(255, 255, 255);
+                    Level.enemyColor = Color.White;
                     playerCanHit = true;
                     playerCanBuffX = true;
                     playerCanBuffY = true;
@@ -3111,7 +3111,7 @@ namespace WindowsGame01
                     woundedEnemy = 0;
                     stopEnemySpecial = false;
                     enemySpecialTimer = 0f;
-                    Level.enemyColor = new Color(255, 255, 255);
+                    Level.enemyColor = Color.White;
                     playerCanHit = true;
                     playerCanBuffX = true;
                     playerCanBuffY = true;
@@ -3183,7 +3183,7 @@ namespace WindowsGame01
                     woundedEnemy = 0;
                     stopEnemySpecial = false;
                     enemySpecialTimer = 0f;
-                    Level.enemyColor = new Color(255, 255, 255);
+                    Level.enemyColor = Color.White;
                     playerCanHit = true;
                     playerCanBuffX = true;
                     playerCanBuffY = true;
@@ -3253,7 +3253,7 @@ namespace WindowsGame01
                     woundedEnemy = 0;
                     stopEnemySpecial = false;
                     enemySpecialTimer = 0f;
-                    Level.enemyColor = new Color(255, 255, 255);
+                    Level.enemyColor = Color.White;
                     playerCanHit = true;
                     playerCanBuffX = true;
                     playerCanBuffY = true;
@@ -3323,7 +3323,7 @@ namespace WindowsGame01
                     woundedEnemy = 0;
                     stopEnemySpecial = false;
                     enemySpecialTimer = 0f;
-                    Level.enemyColor = new Color(255, 255, 255);
+                    Level.enemyColor = Color.White;
                     playerCanHit = true;
                     playerCanBuffX = true;
                     playerCanBuffY = true;
@@ -3393,7 +3393,7 @@ namespace WindowsGame01
                     woundedEnemy = 0;
                     stopEnemySpecial = false;
                     enemySpecialTimer = 0f;
-                    Level.enemyColor = new Color(255, 255, 255);
+                    Level.enemyColor = Color.White;
                     playerCanHit = true;
                     playerCanBuffX = true;
                     playerCanBuffY = true;
@@ -4011,7 +4011,7 @@ namespace WindowsGame01
                     if (coolTimer > 0f)
                     {
                         animatedSprite.currentFrame = 1;
-                        Level.enemyColor = new Color(255, 0, 0);
+                        Level.enemyColor = Color.Red;
                     }
                     if (coolTimer > 50f)
                     {
@@ -4025,7 +4025,7 @@ namespace WindowsGame01
                     if (coolTimer > 150f)
                     {
                         animatedSprite.currentFrame = 0;
-                        Level.enemyColor = new Color(255, 255, 255);
+                        Level.enemyColor = Color.White;
                     }
                 }
 
@@ -4038,7 +4038,7 @@ namespace WindowsGame01
                     {
                         // Earthquake uses frames 8 to 15 and ends at 400 ms.
                         animatedSprite.currentFrame = 8;
-                        Level.enemyColor = new Color(255, 0, 0);
+                        Level.enemyColor = Color.Red;
                     }
                     if (coolTimer > 50f)
                     {
@@ -4071,7 +4071,7 @@ namespace WindowsGame01
                     if (coolTimer > 400f)
                     {
                         animatedSprite.currentFrame = 0;
-                        Level.enemyColor = new Color(255, 255, 255);
+                        Level.enemyColor = Color.White;
                     }
                 }
 
@@ -4084,7 +4084,7 @@ namespace WindowsGame01
                     {
                         // Ice uses frames 16 to 23.
                         animatedSprite.currentFrame = 16;
-                        Level.enemyColor = new Color(255, 0, 0);
+                        Level.enemyColor = Color.Red;
                     }
                     if (coolTimer > 50f)
                     {
@@ -4117,7 +4117,7 @@ namespace WindowsGame01
                     if (coolTimer > 400f)
                     {
                         animatedSprite.currentFrame = 0;
-                        Level.enemyColor = new Color(255, 255, 255);
+                        Level.enemyColor = Color.White;
                     }
                 }
 
@@ -4130,7 +4130,7 @@ namespace WindowsGame01
                     {
                         // Fire uses frames 24 to 31.
                         animatedSprite.currentFrame = 24;
-                        Level.enemyColor = new Color(255, 0, 0);
+                        Level.enemyColor = Color.Red;
                     }
                     if (coolTimer > 50f)
                     {
@@ -4163,7 +4163,7 @@ namespace WindowsGame01
                     if (coolTimer > 400f)
                     {
                         animatedSprite.currentFrame = 0;
-                        Level.enemyColor = new Color(255, 255, 255);
+                        Level.enemyColor = Color.White;
                     }
                 }
 
@@ -4176,7 +4176,7 @@ namespace WindowsGame01
                     {
                         // Shield uses frames 48 to 51 and ends earlier, at 200 ms.
                         animatedSprite.currentFrame = 48;
-                        Level.enemyColor = new Color(255, 0, 0);
+                        Level.enemyColor = Color.Red;
                     }
                     if (coolTimer > 50f)
                     {
@@ -4193,7 +4193,7 @@ namespace WindowsGame01
                     if (coolTimer > 200f)
                     {
                         animatedSprite.currentFrame = 0;
-                        Level.enemyColor = new Color(255, 255, 255);
+                        Level.enemyColor = Color.White;
                     }
                 }
 
@@ -4206,7 +4206,7 @@ namespace WindowsGame01
                     {
                         // Spell uses frames 32 to 39.
                         animatedSprite.currentFrame = 32;
-                        Level.enemyColor = new Color(255, 0, 0);
+                        Level.enemyColor = Color.Red;
                     }
                     if (coolTimer > 50f)
                     {
@@ -4239,7 +4239,7 @@ namespace WindowsGame01
                     if (coolTimer > 400f)
                     {
                         animatedSprite.currentFrame = 0;
-                        Level.enemyColor = new Color(255, 255, 255);
+                        Level.enemyColor = Color.White;
                     }
                 }
 
@@ -4252,7 +4252,7 @@ namespace WindowsGame01
                     {
                         // Lightning uses frames 40 to 47.
                         animatedSprite.currentFrame = 40;
-                        Level.enemyColor = new Color(255, 0, 0);
+                        Level.enemyColor = Color.Red;
                     }
                     if (coolTimer > 50f)
                     {
@@ -4285,7 +4285,7 @@ namespace WindowsGame01
                     if (coolTimer > 400f)
                     {
                         animatedSprite.currentFrame = 0;
-                        Level.enemyColor = new Color(255, 255, 255);
+                        Level.enemyColor = Color.White;
                     }
                 }
 
