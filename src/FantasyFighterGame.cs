@@ -28,7 +28,7 @@ namespace WindowsGame01
         /// Set once the selector has been opened, so it opens only once and not every frame after
         /// the delay.
         /// </summary>
-        Boolean playingGame = false;
+        Boolean selectorOpened = false;
 
         /// <summary>
         /// Constructor.
@@ -81,14 +81,14 @@ namespace WindowsGame01
                 }
             }
             // Milliseconds is only the 0–999 part of the elapsed time, not the total, so
-            // playingGame is what stops a second selector.
+            // selectorOpened is what stops a second selector.
             if (gameTime.TotalGameTime.Milliseconds > 500)
             {
-                if (!playingGame)
+                if (!selectorOpened)
                 {
                     try
                     {
-                        playingGame = true;
+                        selectorOpened = true;
                         // This throws if no gamer is signed in on PlayerIndex.One or the selector
                         // cannot be shown; the catch resets both flags so a later frame tries
                         // again.
@@ -97,7 +97,7 @@ namespace WindowsGame01
                     }
                     catch
                     {
-                        playingGame = false;
+                        selectorOpened = false;
                         result = null;
                     }
                 }
